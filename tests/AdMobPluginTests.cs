@@ -1,4 +1,9 @@
+using System;
+using System.Threading.Tasks;
+
 using Xunit;
+
+using UnityEngine;
 
 using bririlin.common.cfg;
 using bririlin.unity.util;
@@ -28,6 +33,37 @@ namespace bririlin.unity.native.tests
             Assert.False(AdMobPlugin.IsLoad(null));
             Assert.Null(AdMobPlugin.LoadInterstitialAd("interstitial"));
             Assert.Equal(-1, AdMobPlugin.GetInterstitialAdState(null));
+        }
+
+        [Fact]
+        public void BannerIsStartedAndLoadedAfterStart()
+        {
+            StartApp(2);
+            AndroidJavaObject view = AdMobPlugin.CreateAdMobView(2, "banner");
+            Assert.Equal(2, AdMobPlugin.AdSize);
+            Assert.False(AdMobPlugin.IsStart(view));
+            AdMobPlugin.Start(view);
+            Assert.True(AdMobPlugin.IsStart(view));
+            Assert.True(AdMobPlugin.IsLoad(view));
+            AdMobPlugin.RemoveAdMobView(view);
+        }
+
+        [Fact]
+        public void IsStartAskedFromTheUiThreadAnswersAtOnce()
+        {
+            UiThreadApplication app = StartApp(2);
+            AndroidJavaObject view = AdMobPlugin.CreateAdMobView(2, "banner");
+            AdMobPlugin.Start(view);
+            Task<object> answer = Task.Run(() => app.RunOnUiThread(() => AdMobPlugin.IsStart(view), true));
+            Assert.True(answer.Wait(5000));
+            Assert.Equal(true, answer.Result);
+        }
+
+        [Fact]
+        public void StartOfNullThrowsToItsCaller()
+        {
+            StartApp(2);
+            Assert.Throws<NullReferenceException>(() => AdMobPlugin.Start(null));
         }
     }
 }
