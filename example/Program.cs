@@ -26,6 +26,15 @@ namespace bririlin.example
             AdMobPlugin.Start(view);
             Console.WriteLine("after Start: IsStart " + AdMobPlugin.IsStart(view) + ", IsLoad " + AdMobPlugin.IsLoad(view));
             AdMobPlugin.RemoveAdMobView(view);
+
+            AndroidJavaObject ad = AdMobPlugin.LoadInterstitialAd(args[2]);
+            if (ad == null) {
+                Console.WriteLine("the interstitial ad could not be loaded");
+            } else {
+                Console.WriteLine("state: " + AdMobPlugin.GetInterstitialAdState(ad));
+                AdMobPlugin.ShowInterstitialAd(ad);
+                Console.WriteLine("state after show: " + AdMobPlugin.GetInterstitialAdState(ad));
+            }
         }
     }
 }

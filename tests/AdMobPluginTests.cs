@@ -65,5 +65,16 @@ namespace bririlin.unity.native.tests
             StartApp(2);
             Assert.Throws<NullReferenceException>(() => AdMobPlugin.Start(null));
         }
+
+        [Fact]
+        public void InterstitialStateChangesWhenShownAndAnEmptyIdLoadsNull()
+        {
+            StartApp(2);
+            AndroidJavaObject ad = AdMobPlugin.LoadInterstitialAd("interstitial");
+            int loaded = AdMobPlugin.GetInterstitialAdState(ad);
+            AdMobPlugin.ShowInterstitialAd(ad);
+            Assert.NotEqual(loaded, AdMobPlugin.GetInterstitialAdState(ad));
+            Assert.Null(AdMobPlugin.LoadInterstitialAd(""));
+        }
     }
 }
