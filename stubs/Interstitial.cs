@@ -7,9 +7,9 @@ namespace bririlin.android.plugin.ad
 {
     public class Interstitial
     {
-        public const int LOADED = 0;
+        const int LOADED = 0;
 
-        public const int SHOWN = 1;
+        const int SHOWN = 1;
 
         int state_ = LOADED;
 

@@ -21,7 +21,7 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args)
         {
-            Invoke(target_ ?? throw new ObjectDisposedException(type_.FullName), methodName, args);
+            Call<object>(methodName, args);
         }
 
         public T Call<T>(string methodName, params object[] args)
@@ -37,10 +37,7 @@ namespace UnityEngine
         protected object Invoke(object target, string methodName, object[] args)
         {
             BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
-            MethodInfo method = type_.GetMethod(methodName, flags);
-            if (method == null) {
-                throw new MissingMethodException(type_.FullName, methodName);
-            }
+            MethodInfo method = type_.GetMethod(methodName, flags) ?? throw new MissingMethodException(type_.FullName, methodName);
             return method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
 
@@ -62,7 +59,7 @@ namespace UnityEngine
 
         public void CallStatic(string methodName, params object[] args)
         {
-            Invoke(null, methodName, args);
+            CallStatic<object>(methodName, args);
         }
 
         public T CallStatic<T>(string methodName, params object[] args)
